@@ -27,6 +27,8 @@ public class InGameUI : MonoBehaviour
 	public MusicManager musicManager;
 
 	public GameObject tutorialObject;
+
+	public GUITexture pauseButton;
 	
 	public virtual void Start()
 	{
@@ -41,6 +43,19 @@ public class InGameUI : MonoBehaviour
 		// The music player stays hidden until MusicPlayerMenu is entered.
 		if(musicPlayer.active)
 			musicPlayer.active = false;
+	}
+	
+	public virtual void Update()
+	{
+		// The pause button opens the pause menu during play, while it is shown.
+		foreach(Touch touch in Input.touches)
+		{
+			if(touch.phase == TouchPhase.Began && gameState == GameState.Game && pauseButton.gameObject.active && pauseButton.HitTest(touch.position))
+			{
+				gameState = GameState.PauseMenu;
+				StartCoroutine_Auto(ChangeState());
+			}
+		}
 	}
 	
 	/// <summary>

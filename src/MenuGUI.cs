@@ -264,13 +264,13 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 			null,
 			null,
 			null,
-			this.hulaText,
-			this.shineText,
+			this.wassupText,
 			this.lazarusText,
 			this.getLikeMeText,
-			this.wassupText,
-			this.anthemText,
 			this.rememberText,
+			this.anthemText,
+			this.shineText,
+			this.hulaText,
 			this.onlyText,
 			this.towerText
 		};
@@ -462,6 +462,7 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 			{
 				this.UploadScore(score);
 			}
+			this.StartCoroutine_Auto(this.ScoreCheckIn(2));
 			// highScore was just raised to score, so every threshold at or below it is written
 			// again each frame. UnlockTrack turns the popup on only for the first call in this
 			// scene load.
