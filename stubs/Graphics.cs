@@ -60,9 +60,9 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		public float fieldOfView = 60;
-		public float nearClipPlane = 0.3f;
-		public float farClipPlane = 1000;
+		const float fieldOfView = 60;
+		const float nearClipPlane = 0.3f;
+		const float farClipPlane = 1000;
 		Matrix4x4 custom;
 		bool hasCustom;
 

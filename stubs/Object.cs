@@ -150,7 +150,7 @@ namespace UnityEngine
 			return Engine.objects.Find(o => o.name == name && o.live);
 		}
 
-		public Component AddComponent(Type componentType)
+		internal Component AddComponent(Type componentType)
 		{
 			Component component = (Component)Activator.CreateInstance(componentType);
 			component.gameObject = this;
@@ -208,11 +208,6 @@ namespace UnityEngine
 		public bool CompareTag(string tag)
 		{
 			return gameObject.CompareTag(tag);
-		}
-
-		public Component GetComponent(Type type)
-		{
-			return gameObject.GetComponent(type);
 		}
 
 		public T GetComponent<T>() where T : Component
@@ -317,7 +312,7 @@ namespace UnityEngine
 	{
 		Transform parentTransform;
 		internal readonly List<Transform> children = new List<Transform>();
-		public Vector3 localPosition;
+		internal Vector3 localPosition;
 		public Vector3 localScale = Vector3.one;
 		Vector3 euler;
 
@@ -350,7 +345,6 @@ namespace UnityEngine
 		public Vector3 localEulerAngles
 		{
 			get { return eulerAngles; }
-			set { eulerAngles = value; }
 		}
 
 		public Vector3 forward

@@ -12,20 +12,18 @@ namespace UnityEngine
 	{
 		None = 0,
 		FreezePositionX = 2,
-		FreezePositionY = 4,
-		FreezePositionZ = 8
+		FreezePositionY = 4
 	}
 
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
 		public RigidbodyConstraints constraints;
-		public float mass = 1;
 
-		/// <summary>A force over one physics step.</summary>
+		/// <summary>A force over one physics step, on a mass of 1.</summary>
 		public void AddForce(Vector3 force)
 		{
-			velocity = velocity + force * (Time.fixedDeltaTime / mass);
+			velocity = velocity + force * Time.fixedDeltaTime;
 		}
 	}
 
@@ -52,7 +50,7 @@ namespace UnityEngine
 
 	public class Collision
 	{
-		public readonly Collider collider;
+		readonly Collider collider;
 
 		internal Collision(Collider other)
 		{
@@ -93,7 +91,6 @@ namespace UnityEngine
 					Vector3 move = body.velocity * Time.deltaTime;
 					if ((body.constraints & RigidbodyConstraints.FreezePositionX) != 0) move.x = 0;
 					if ((body.constraints & RigidbodyConstraints.FreezePositionY) != 0) move.y = 0;
-					if ((body.constraints & RigidbodyConstraints.FreezePositionZ) != 0) move.z = 0;
 					gameObject.transform.position = gameObject.transform.position + move;
 				}
 				foreach (Component component in gameObject.components)

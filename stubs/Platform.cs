@@ -18,7 +18,6 @@ namespace UnityEngine
 		static double real;
 
 		public static float deltaTime { get; private set; }
-		public static float time { get { return (float)now; } }
 		public static float realtimeSinceStartup { get { return (float)real; } }
 
 		internal static void Advance()
