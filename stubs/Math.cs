@@ -284,7 +284,7 @@ namespace UnityEngine
 		/// <summary>Both ends may come out; min may be above max.</summary>
 		public static float Range(float min, float max)
 		{
-			return min + (max - min) * (float)random.NextDouble();
+			return min + (max - min) * (random.Next(0x1000001) / (float)0x1000000);
 		}
 	}
 }

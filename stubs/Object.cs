@@ -10,7 +10,7 @@ namespace UnityEngine
 	{
 		string ownName;
 		internal bool destroyed;
-		internal readonly int id = ++lastId;
+		internal int id = ++lastId;
 		static int lastId;
 
 		public virtual string name { get { return ownName; } set { ownName = value; } }
@@ -63,6 +63,7 @@ namespace UnityEngine
 					continue;
 				Component clone = (Component)component.MemberwiseClone();
 				clone.gameObject = copy;
+				clone.id = ++lastId;
 				clone.awoken = clone.started = false;
 				copy.components.Add(clone);
 			}
