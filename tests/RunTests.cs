@@ -92,13 +92,12 @@ public class RunTests : Play
 	public void SpawningStartsAfterTheTutorial()
 	{
 		StartRun();
-		ObstacleSpawn spawn = Find<ObstacleSpawn>("Obstacle Spawn");
 		Host.Wait(1);
-		Assert.Equal(0, Engine.objects.FindAll(o => o.layer >= 8 && o.active && o.transform.position.z > 100).Count);
+		Assert.DoesNotContain(Engine.objects, o => o.layer >= 8 && o.active && o.transform.position.z > 100);
 		SkipTutorial();
 		Host.Wait(2.1f);
 		Assert.Contains(Engine.objects, o => o.layer >= 8 && o.layer <= 10 && o.active && o.transform.position.z > Player.transform.position.z + 100);
-		Assert.Contains(Engine.objects, o => o.layer >= 11 && o.active && o.transform.position.z > Player.transform.position.z + 300);
+		Assert.Contains(Engine.objects, o => (o.layer == 11 || o.layer >= 17) && o.active && o.transform.position.z > Player.transform.position.z + 300);
 	}
 
 	[Fact]
