@@ -54,7 +54,7 @@ public class RunTests : Play
 	public void TiltSteersWithinTheLaneAndJumpJumps()
 	{
 		StartRun();
-		SkipTutorial();
+		SkipTutorialWithoutSpawning();
 		float z = Player.transform.position.z;
 		Host.Tilt(1);
 		Host.Wait(0.5f);
@@ -80,7 +80,7 @@ public class RunTests : Play
 		Tap("Button Controls");
 		Tap("Back");
 		StartRun();
-		SkipTutorial();
+		SkipTutorialWithoutSpawning();
 		Host.Tilt(1);
 		Host.Hold("Left", 0.5f);
 		Assert.Equal(-5, Player.transform.position.x, 1);
