@@ -70,7 +70,12 @@ namespace UnityEngine
 		/// <summary>The project's layer matrix: colliders on these two layers pass through each other.</summary>
 		public static void IgnoreLayerCollision(int layer1, int layer2)
 		{
-			ignored.Add(Math.Min(layer1, layer2) * 32 + Math.Max(layer1, layer2));
+			ignored.Add(LayerPair(layer1, layer2));
+		}
+
+		static int LayerPair(int layer1, int layer2)
+		{
+			return Math.Min(layer1, layer2) * 32 + Math.Max(layer1, layer2);
 		}
 
 		internal static void Reset()
@@ -120,7 +125,7 @@ namespace UnityEngine
 				for (int j = i + 1; j < colliders.Count; j++)
 				{
 					Collider a = colliders[i], b = colliders[j];
-					if (a.gameObject == b.gameObject || ignored.Contains(Math.Min(a.gameObject.layer, b.gameObject.layer) * 32 + Math.Max(a.gameObject.layer, b.gameObject.layer)) || !Overlap(centre[i], half[i], centre[j], half[j]))
+					if (a.gameObject == b.gameObject || ignored.Contains(LayerPair(a.gameObject.layer, b.gameObject.layer)) || !Overlap(centre[i], half[i], centre[j], half[j]))
 						continue;
 					long key = (long)Math.Min(a.id, b.id) << 32 | (uint)Math.Max(a.id, b.id);
 					now.Add(key);
