@@ -22,6 +22,8 @@ public class ObliqueNear : MonoBehaviour
    /// </summary>
    public void OnPreCull()
    {
+      // Start from the camera's own perspective, not last frame's clipped one.
+      camera.ResetProjectionMatrix();
       Matrix4x4 projection = camera.projectionMatrix;
       Matrix4x4 frustum = camera.worldToCameraMatrix;
       Vector3 position_ = frustum.MultiplyPoint(plane.position);

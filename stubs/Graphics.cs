@@ -88,6 +88,12 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>Back to the perspective from the field of view and the screen's aspect.</summary>
+		public void ResetProjectionMatrix()
+		{
+			hasCustom = false;
+		}
+
 		/// <summary>Camera space looks down -z, as the engine's does.</summary>
 		public Matrix4x4 worldToCameraMatrix
 		{

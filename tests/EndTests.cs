@@ -115,5 +115,13 @@ public class EndTests : Play
 		Assert.True(thing.isVisible);
 		thing.transform.position = new Vector3(0, 25, 200);
 		Assert.False(thing.isVisible);
+		// The clipped projection follows a narrower screen from the next frame on.
+		thing.transform.position = new Vector3(150, 4, 200);
+		Assert.True(thing.isVisible);
+		Screen.width = 480;
+		Host.Wait(0.02f);
+		bool visible = thing.isVisible;
+		Screen.width = 1280;
+		Assert.False(visible);
 	}
 }
