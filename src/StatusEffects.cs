@@ -242,7 +242,6 @@ public class StatusEffects : MonoBehaviour
 				hj1 = gameObject.AddComponent("HingeJoint") as HingeJoint;
 				hj1.connectedBody = babiesCollided.gameObject.rigidbody;
 				babiesCollided.gameObject.collider.isTrigger = true;
-				babiesCollided.transform.rigidbody.constraints = RigidbodyConstraints.None;
 				// If the baby has no rigidbody the joint is useless, so the slowdown is undone and
 				// the baby hidden.
 				if(hj1.connectedBody == null)
@@ -251,6 +250,8 @@ public class StatusEffects : MonoBehaviour
 					Move.horizontalSpeed *= horizontalSpeedMod;
 					babiesCollided.gameObject.active = false;
 				}
+				else
+					babiesCollided.transform.rigidbody.constraints = RigidbodyConstraints.None;
 				break;
 				
 			case 2:
@@ -258,13 +259,14 @@ public class StatusEffects : MonoBehaviour
 				hj2 = gameObject.AddComponent("HingeJoint") as HingeJoint;
 				hj2.connectedBody = babiesCollided.gameObject.rigidbody;
 				babiesCollided.gameObject.collider.isTrigger = true;
-				babiesCollided.transform.rigidbody.constraints = RigidbodyConstraints.None;
 				if(hj2.connectedBody == null)
 				{
 					Destroy(hj2);
 					Move.horizontalSpeed *= horizontalSpeedMod;
 					babiesCollided.gameObject.active = false;
 				}
+				else
+					babiesCollided.transform.rigidbody.constraints = RigidbodyConstraints.None;
 				break;
 				
 			case 3:
@@ -272,13 +274,14 @@ public class StatusEffects : MonoBehaviour
 				hj3 = gameObject.AddComponent("HingeJoint") as HingeJoint;
 				hj3.connectedBody = babiesCollided.gameObject.rigidbody;
 				babiesCollided.gameObject.collider.isTrigger = true;
-				babiesCollided.transform.rigidbody.constraints = RigidbodyConstraints.None;
 				if(hj3.connectedBody == null)
 				{
 					Destroy(hj3);
 					Move.horizontalSpeed *= horizontalSpeedMod;
 					babiesCollided.gameObject.active = false;
 				}
+				else
+					babiesCollided.transform.rigidbody.constraints = RigidbodyConstraints.None;
 				break;
 		}
 	}
@@ -343,9 +346,9 @@ public class StatusEffects : MonoBehaviour
 			if (hj3 != null) 
 			{
 				Destroy(hj3);
-				latestJoint = 1;
 				Move.horizontalSpeed *= horizontalSpeedMod;
 			}
+			latestJoint = 1;
 			break;
 		}
 	}

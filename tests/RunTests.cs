@@ -166,6 +166,15 @@ public class RunTests : Play
 		Host.Wait(16);
 		Assert.Null(Player.GetComponent<HingeJoint>());
 		Assert.Equal(10, Move.horizontalSpeed, 3);
+		// Two babies drop off, leaving slot 3 next while it is empty; one more in slot 1 still drops.
+		InGameUI.lives = 5;
+		Meet(spawn.obstacle2Array);
+		Meet(spawn.obstacle2Array);
+		Host.Wait(16);
+		Meet(spawn.obstacle2Array);
+		Host.Wait(16);
+		Assert.Null(Player.GetComponent<HingeJoint>());
+		Assert.Equal(10, Move.horizontalSpeed, 3);
 	}
 
 	[Fact]
