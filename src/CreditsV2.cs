@@ -12,6 +12,8 @@ public class CreditsV2 : MonoBehaviour
 	public Transform creditsBG;
 
 	public TextMesh creditsText;
+
+	bool seen;
 	
 	public virtual void Start()
 	{
@@ -37,8 +39,10 @@ public class CreditsV2 : MonoBehaviour
 		// The speed is in world units per second, unlike the viewport-based scroll in Credits.
 		transform.Translate(Vector3.up * Time.deltaTime * speed);
 		
-		// The text counts as finished once no camera renders it.
-		if(!renderer.isVisible)
+		// The text counts as finished once no camera renders it, after one has.
+		if(renderer.isVisible)
+			seen = true;
+		else if(seen)
 		{
 			crawling = false;
 			creditsBG.gameObject.active = false;

@@ -156,13 +156,17 @@ public class MenuTests : Play
 		foreach (string crawl in new[] { "Credits", "Credits V2" })
 		{
 			Tap("Credits");
-			Engine.objects.Find(o => o.name == crawl).active = true;
+			GameObject text = Engine.objects.Find(o => o.name == crawl);
+			// Each starts below the view, as a crawl does: Credits at the bottom edge, Credits V2 under it.
+			if (crawl == "Credits V2")
+				text.transform.position = new Vector3(0, -30, 20);
+			text.active = true;
 			Engine.objects.Find(o => o.name == "Credits Background").active = true;
 			// The crawls scroll on game time, which the menus stop.
 			Time.timeScale = 1;
 			Host.Wait(1);
 			Assert.True(Shows("Producer:"));
-			Host.Wait(20);
+			Host.Wait(25);
 			Assert.True(GameObject.Find(crawl) == null);
 			Assert.True(GameObject.Find("Credits Background") == null);
 			Assert.Equal(GameState.MainMenu, InGameUI.gameState);
