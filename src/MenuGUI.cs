@@ -463,52 +463,52 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 				this.UploadScore(score);
 			}
 			this.StartCoroutine_Auto(this.ScoreCheckIn(2));
-			// highScore was just raised to score, so every threshold at or below it is written
-			// again each frame. UnlockTrack turns the popup on only for the first call in this
-			// scene load.
+			// highScore was just raised to score, so every threshold at or below it whose track
+			// was still locked at this scene load is written again each frame. UnlockTrack turns
+			// the popup on only for the first call in this scene load.
 			if (score >= MenuGUI.highScore)
 			{
-				if (MenuGUI.highScore >= 2000)
+				if (MenuGUI.highScore >= 2000 && this.wassupText.Length >= 25)
 				{
 					UnityEngine.PlayerPrefs.SetString("Wassup Text", "Wassup World");
 					this.UnlockTrack();
 				}
-				if (MenuGUI.highScore >= 3000)
+				if (MenuGUI.highScore >= 3000 && this.lazarusText.Length >= 25)
 				{
 					UnityEngine.PlayerPrefs.SetString("Lazarus Text", "Lazarus");
 					this.UnlockTrack();
 				}
-				if (MenuGUI.highScore >= 4000)
+				if (MenuGUI.highScore >= 4000 && this.getLikeMeText.Length >= 25)
 				{
 					UnityEngine.PlayerPrefs.SetString("GetLikeMe Text", "Get Like Me");
 					this.UnlockTrack();
 				}
-				if (MenuGUI.highScore >= 5000)
+				if (MenuGUI.highScore >= 5000 && this.rememberText.Length >= 25)
 				{
 					UnityEngine.PlayerPrefs.SetString("Remember Text", "I Remember");
 					this.UnlockTrack();
 				}
-				if (MenuGUI.highScore >= 6500)
+				if (MenuGUI.highScore >= 6500 && this.anthemText.Length >= 25)
 				{
 					UnityEngine.PlayerPrefs.SetString("Anthem Text", "The Anthem");
 					this.UnlockTrack();
 				}
-				if (MenuGUI.highScore >= 8000)
+				if (MenuGUI.highScore >= 8000 && this.shineText.Length >= 25)
 				{
 					UnityEngine.PlayerPrefs.SetString("Shine Text", "#ShineRightNow");
 					this.UnlockTrack();
 				}
-				if (MenuGUI.highScore >= 12000)
+				if (MenuGUI.highScore >= 12000 && this.hulaText.Length >= 25)
 				{
 					UnityEngine.PlayerPrefs.SetString("Hula Text", "Do That Hula Hoop");
 					this.UnlockTrack();
 				}
-				if (MenuGUI.highScore >= 15000)
+				if (MenuGUI.highScore >= 15000 && this.onlyText.Length >= 25)
 				{
 					UnityEngine.PlayerPrefs.SetString("Only Text", "I Can Only Be Me");
 					this.UnlockTrack();
 				}
-				if (MenuGUI.highScore >= 25000)
+				if (MenuGUI.highScore >= 25000 && this.towerText.Length >= 25)
 				{
 					UnityEngine.PlayerPrefs.SetString("Tower Text", "Tower to Tower");
 					this.UnlockTrack();
@@ -539,11 +539,11 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 				UnityEngine.GUI.skin.button.alignment = UnityEngine.TextAnchor.MiddleRight;
 				if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)1310, (float)800, (float)350, (float)100), "More Tracks"))
 				{
-					UnityEngine.Application.OpenURL("www.studio-site.example/music.htm");
+					UnityEngine.Application.OpenURL("http://www.studio-site.example/music.htm");
 				}
 				if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)1490, (float)156, (float)160, (float)100), "Book"))
 				{
-					UnityEngine.Application.OpenURL("www.studio-site.example/book.htm");
+					UnityEngine.Application.OpenURL("http://www.studio-site.example/book.htm");
 				}
 				UnityEngine.GUI.skin.button.alignment = UnityEngine.TextAnchor.MiddleLeft;
 				if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)250, (float)800, (float)200, (float)100), "Website"))

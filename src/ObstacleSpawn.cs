@@ -289,7 +289,7 @@ public class ObstacleSpawn : MonoBehaviour{
 				if(grades[i].gameObject.active == false){
 					grades[i].gameObject.active = true;
 					
-					if(turnAround == 0 && spawnPos.x >= -7.7f) spawnPos.x = spawnPos.x + 1.0f;
+					if(turnAround == 0 && spawnPos.x <= 7.7f) spawnPos.x = spawnPos.x + 1.0f;
 					if(turnAround == 0 && spawnPos.x >= 7.7f) turnAround = 1;
 					if(turnAround == 1 && spawnPos.x >= -7.7f) spawnPos.x = spawnPos.x - 1.0f;
 					if(turnAround == 1 &&spawnPos.x <= -7.7f) turnAround = 0;

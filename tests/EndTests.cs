@@ -57,8 +57,8 @@ public class EndTests : Play
 		Assert.True(Shows("NEW HIGHSCORE!!"));
 		Assert.Contains("Heyzap score: " + score + " (" + score + " points)", printed);
 		Assert.Contains("Heyzap checkin: Just finished a game of DrameTix: Dream in 3D, and my high score is 500.", printed);
-		Assert.Contains("OpenURL: www.studio-site.example/music.htm", Printed(() => Tap("More Tracks")));
-		Assert.Contains("OpenURL: www.studio-site.example/book.htm", Printed(() => Tap("Book")));
+		Assert.Contains("OpenURL: http://www.studio-site.example/music.htm", Printed(() => Tap("More Tracks")));
+		Assert.Contains("OpenURL: http://www.studio-site.example/book.htm", Printed(() => Tap("Book")));
 		Assert.Contains("OpenURL: http://www.studio-site.example", Printed(() => Tap("Website")));
 		Assert.Contains("OpenURL: https://vimeo.com/drametix", Printed(() => Tap("Movie")));
 		Assert.Equal(500, PlayerPrefs.GetInt("High Score"));
