@@ -97,12 +97,10 @@ public class ObstacleSpawn : MonoBehaviour{
 		for(int k = 0; k < obstacleNum; k++){
 			obstacle2Array[k] = (Transform) Instantiate(obsBabies, new Vector3(-100,-100,-100), Quaternion.identity);
 			Vector3 currentRotation = obstacle2Array[k].eulerAngles;
-			float yRotation;
 			// Baby hazards are turned 180 degrees about y once here; copies created later in
 			// SpawnBabies skip this turn.
-			currentRotation.y = yRotation = 180;
-			Vector3 currentAngle;
-			obstacle2Array[k].eulerAngles = currentAngle = currentRotation;
+			currentRotation.y = 180;
+			obstacle2Array[k].eulerAngles = currentRotation;
 			obstacle2Array[k].gameObject.SetActiveRecursively(false);
 		}
 		//instantiate an array of obstacles for Drugs

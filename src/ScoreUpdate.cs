@@ -17,9 +17,8 @@ public class ScoreUpdate : MonoBehaviour {
 	// Use this for initialization
 	public virtual void Start () {
 	
-		int timeLife = 0;
 		score = 0;
-		GPAUpdate.finalScore = (int)(float) timeLife;
+		GPAUpdate.finalScore = 0;
 		// Refreshes the shown and saved score twice a second, starting after 0.2 s, rather than
 		// every frame.
 		InvokeRepeating("UpdateScore", 0.2f, 0.5f);
