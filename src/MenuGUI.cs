@@ -95,8 +95,8 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 		// control objects are shrunk by a factor of 1.5 and moved out to x = 0.8 and x = 0.2.
 		// Those are viewport-style fractions, so on a wider screen they sit nearer the edges. If
 		// dpi reports 0, the result is infinity and the block is skipped.
-		float screenInches = (float)UnityEngine.Screen.width / UnityEngine.Screen.dpi;
-		if (!((double)screenInches < 6.0) && !((double)screenInches > 12.0))
+		float screenInches = UnityEngine.Screen.width / UnityEngine.Screen.dpi;
+		if (!(screenInches < 6) && !(screenInches > 12))
 		{
 			int i = 0;
 			// controlArray must hold at least two objects. Index 0 is placed at the right and
@@ -122,7 +122,7 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 		}
 		// This is the fixed timestep restored by UnpauseGame. PauseGame sets it to 0, so it cannot
 		// be read back from Time at that point.
-		MenuGUI.oldFixedDeltaTime = 0.019999999552965164;
+		MenuGUI.oldFixedDeltaTime = 0.02f;
 		this.displayBlurb = "It's not over unless you quit. Keep On Movin' and try again.";
 		this.trackList = new bool[13];
 		this.trackList = new bool[]
@@ -205,7 +205,7 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 			if (UnityEngine.PlayerPrefs.GetInt("Mute") == 1)
 			{
 				this.muted = true;
-				UnityEngine.AudioListener.volume = (float)((float)0);
+				UnityEngine.AudioListener.volume = 0;
 			}
 		}
 		if (!UnityEngine.PlayerPrefs.HasKey("Control Style"))
@@ -321,20 +321,20 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 	}
 	public virtual void Update()
 	{
-		if (this.scrollVelocity != (float)0)
+		if (this.scrollVelocity != 0)
 		{
 			// Inertia decays linearly from the release velocity to zero as progress runs from 0 to
 			// 1, and Lerp clamps progress at 1. Scrolling stops once progress reaches
 			// inertiaDuration. With 0.5 that is 0.25 s after the last move.
 			float progress = (UnityEngine.Time.realtimeSinceStartup - this.timeTouchPhaseEnded) / this.inertiaDuration;
-			float velocity = UnityEngine.Mathf.Lerp(this.scrollVelocity, (float)0, progress);
+			float velocity = UnityEngine.Mathf.Lerp(this.scrollVelocity, 0, progress);
 			// The velocity is in pixels per second and is scaled by a fixed 0.02 s per frame, not
 			// the real frame time.
 			this.scrollViewVector.y = this.scrollViewVector.y + velocity * 0.02f;
-			if ((double)progress >= (double)this.inertiaDuration)
+			if (progress >= this.inertiaDuration)
 			{
 				UnityEngine.Debug.Log("stop scrolling");
-				this.scrollVelocity = (float)0;
+				this.scrollVelocity = 0;
 				return;
 			}
 		}
@@ -346,7 +346,7 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 			{
 				// A new touch cancels any inertia still running from the previous flick.
 				this.previousDelta = 0;
-				this.scrollVelocity = (float)0;
+				this.scrollVelocity = 0;
 			}
 			else
 			{
@@ -381,7 +381,7 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 	{
 		// All GUI coordinates below are in a virtual 1920x1080 space, stretched to the real
 		// screen. Width and height scale independently, so the aspect ratio is not preserved.
-		UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.TRS(UnityEngine.Vector3.zero, UnityEngine.Quaternion.identity, new UnityEngine.Vector3((float)UnityEngine.Screen.width / 1920f, (float)UnityEngine.Screen.height / 1080f, 1f));
+		UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.TRS(UnityEngine.Vector3.zero, UnityEngine.Quaternion.identity, new UnityEngine.Vector3(UnityEngine.Screen.width / 1920f, UnityEngine.Screen.height / 1080f, 1f));
 		UnityEngine.GUI.skin = this.menuSkin;
 		// The state is read from InGameUI's static, not from MenuGUI.gameState. Every transition
 		// below sets InGameUI.gameState and then runs ChangeState.
@@ -389,17 +389,17 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 		switch (state)
 		{
 		case GameState.MainMenu:
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)0, (float)0, (float)1920, (float)1080), this.chalkBoard, UnityEngine.ScaleMode.StretchToFill, false, (float)0);
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)0, (float)75, (float)1920, (float)1080), this.title, UnityEngine.ScaleMode.StretchToFill, true, (float)0);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, 1920, 1080), this.chalkBoard, UnityEngine.ScaleMode.StretchToFill, false, 0);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 75, 1920, 1080), this.title, UnityEngine.ScaleMode.StretchToFill, true, 0);
 			this.menuSkin.font = this.chalkFontBig;
 			UnityEngine.GUI.skin.button.alignment = UnityEngine.TextAnchor.MiddleCenter;
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)35, (float)900, (float)450, (float)170), "Options"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(35, 900, 450, 170), "Options"))
 			{
 				InGameUI.gameState = GameState.OptionsMenu;
 				this.inGameUI.StartCoroutine_Auto(this.inGameUI.ChangeState());
 			}
 			UnityEngine.GUI.skin.button.alignment = UnityEngine.TextAnchor.UpperLeft;
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)20, (float)35, (float)650, (float)100), "About DrameTix"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(20, 35, 650, 100), "About DrameTix"))
 			{
 				InGameUI.gameState = GameState.AboutDrameTixMenu;
 				this.inGameUI.StartCoroutine_Auto(this.inGameUI.ChangeState());
@@ -407,30 +407,30 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 			UnityEngine.GUI.skin.button.alignment = UnityEngine.TextAnchor.LowerRight;
 			UnityEngine.GUI.skin.button.alignment = UnityEngine.TextAnchor.MiddleCenter;
 			this.menuSkin.font = this.chalkFontBiggest;
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)560, (float)600, (float)800, (float)300), "Start Game"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(560, 600, 800, 300), "Start Game"))
 			{
 				InGameUI.gameState = GameState.MusicSelectionMenu;
 				this.inGameUI.StartCoroutine_Auto(this.inGameUI.ChangeState());
 			}
 			this.menuSkin.font = this.chalkFontBig;
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)635, (float)900, (float)650, (float)170), "Music Player"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(635, 900, 650, 170), "Music Player"))
 			{
 				InGameUI.gameState = GameState.MusicPlayerMenu;
 				this.inGameUI.StartCoroutine_Auto(this.inGameUI.ChangeState());
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)1440, (float)900, (float)450, (float)170), "Credits"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(1440, 900, 450, 170), "Credits"))
 			{
 				InGameUI.gameState = GameState.CreditsMenu;
 				this.inGameUI.StartCoroutine_Auto(this.inGameUI.ChangeState());
 			}
 			this.menuSkin.font = this.chalkFontMediumSmall;
 			UnityEngine.GUI.skin.button.alignment = UnityEngine.TextAnchor.MiddleLeft;
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)1665, (float)245, (float)this.checkInTex.width, (float)this.checkInTex.height), this.checkInTex))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(1665, 245, this.checkInTex.width, this.checkInTex.height), this.checkInTex))
 			{
 				HeyzapLib.checkin();
 			}
 			UnityEngine.GUI.skin.button.alignment = UnityEngine.TextAnchor.UpperRight;
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)1450, (float)20, (float)this.leaderTex.width, (float)this.leaderTex.height), this.leaderTex))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(1450, 20, this.leaderTex.width, this.leaderTex.height), this.leaderTex))
 			{
 				HeyzapLib.showLeaderboards("YOUR_LEADERBOARD_ID");
 			}
@@ -442,8 +442,8 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 		case GameState.GameOver:
 		{
 			UnityEngine.GUI.skin = this.inGameSkin;
-			UnityEngine.GUI.Box(new UnityEngine.Rect((float)0, (float)0, (float)1920, (float)1080), string.Empty);
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)200, (float)103, (float)1520, (float)880), this.chalkBoard, UnityEngine.ScaleMode.StretchToFill, false, (float)0);
+			UnityEngine.GUI.Box(new UnityEngine.Rect(0, 0, 1920, 1080), string.Empty);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(200, 103, 1520, 880), this.chalkBoard, UnityEngine.ScaleMode.StretchToFill, false, 0);
 			UnityEngine.GUI.skin = this.menuSkin;
 			UnityEngine.GUI.skin.button.alignment = UnityEngine.TextAnchor.MiddleCenter;
 			UnityEngine.GUI.skin.label.alignment = UnityEngine.TextAnchor.MiddleCenter;
@@ -455,7 +455,7 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 			if (score >= MenuGUI.highScore)
 			{
 				MenuGUI.highScore = score;
-				UnityEngine.GUI.Label(new UnityEngine.Rect((float)535, (float)200, (float)800, (float)200), "NEW HIGHSCORE!!");
+				UnityEngine.GUI.Label(new UnityEngine.Rect(535, 200, 800, 200), "NEW HIGHSCORE!!");
 				this.UploadScore(MenuGUI.highScore);
 			}
 			else
@@ -515,14 +515,14 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 				}
 			}
 			this.menuSkin.font = this.chalkFontMedium;
-			UnityEngine.GUI.Label(new UnityEngine.Rect((float)310, (float)400, (float)1300, (float)400), this.displayBlurb);
+			UnityEngine.GUI.Label(new UnityEngine.Rect(310, 400, 1300, 400), this.displayBlurb);
 			this.menuSkin.font = this.chalkFontBig;
-			UnityEngine.GUI.Label(new UnityEngine.Rect((float)535, (float)80, (float)800, (float)200), "Score = " + score);
+			UnityEngine.GUI.Label(new UnityEngine.Rect(535, 80, 800, 200), "Score = " + score);
 			// While the unlock popup is up, the buttons underneath are drawn as plain labels so
 			// they cannot be pressed until OK is hit.
 			if (!this.trackUnlocked)
 			{
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)760, (float)750, (float)400, (float)200), "Restart"))
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(760, 750, 400, 200), "Restart"))
 				{
 					// The new high score reaches PlayerPrefs only when Restart is pressed. The
 					// in-memory static is updated regardless.
@@ -537,39 +537,39 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 				}
 				this.menuSkin.font = this.chalkFontMedium;
 				UnityEngine.GUI.skin.button.alignment = UnityEngine.TextAnchor.MiddleRight;
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)1310, (float)800, (float)350, (float)100), "More Tracks"))
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(1310, 800, 350, 100), "More Tracks"))
 				{
 					UnityEngine.Application.OpenURL("http://www.studio-site.example/music.htm");
 				}
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)1490, (float)156, (float)160, (float)100), "Book"))
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(1490, 156, 160, 100), "Book"))
 				{
 					UnityEngine.Application.OpenURL("http://www.studio-site.example/book.htm");
 				}
 				UnityEngine.GUI.skin.button.alignment = UnityEngine.TextAnchor.MiddleLeft;
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)250, (float)800, (float)200, (float)100), "Website"))
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(250, 800, 200, 100), "Website"))
 				{
 					UnityEngine.Application.OpenURL("http://www.studio-site.example");
 				}
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)250, (float)156, (float)180, (float)100), "Movie"))
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(250, 156, 180, 100), "Movie"))
 				{
 					UnityEngine.Application.OpenURL("https://vimeo.com/drametix");
 				}
 				break;
 			}
 			this.menuSkin.font = this.chalkFontBig;
-			UnityEngine.GUI.Label(new UnityEngine.Rect((float)760, (float)750, (float)400, (float)200), "Restart");
+			UnityEngine.GUI.Label(new UnityEngine.Rect(760, 750, 400, 200), "Restart");
 			this.menuSkin.font = this.chalkFontMedium;
-			UnityEngine.GUI.Label(new UnityEngine.Rect((float)1310, (float)800, (float)350, (float)100), "More Tracks");
-			UnityEngine.GUI.Label(new UnityEngine.Rect((float)1490, (float)156, (float)160, (float)100), "Book");
-			UnityEngine.GUI.Label(new UnityEngine.Rect((float)250, (float)156, (float)180, (float)100), "Movie");
-			UnityEngine.GUI.Label(new UnityEngine.Rect((float)250, (float)800, (float)200, (float)100), "Website");
+			UnityEngine.GUI.Label(new UnityEngine.Rect(1310, 800, 350, 100), "More Tracks");
+			UnityEngine.GUI.Label(new UnityEngine.Rect(1490, 156, 160, 100), "Book");
+			UnityEngine.GUI.Label(new UnityEngine.Rect(250, 156, 180, 100), "Movie");
+			UnityEngine.GUI.Label(new UnityEngine.Rect(250, 800, 200, 100), "Website");
 			UnityEngine.GUI.skin.label.alignment = UnityEngine.TextAnchor.MiddleCenter;
 			UnityEngine.GUI.skin.button.alignment = UnityEngine.TextAnchor.MiddleCenter;
 			// The full-screen box dims the game-over screen behind the popup board.
-			UnityEngine.GUI.Box(new UnityEngine.Rect((float)0, (float)0, (float)1920, (float)1080), string.Empty);
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)515, (float)280, (float)820, (float)420), this.chalkBoard, UnityEngine.ScaleMode.StretchToFill, false, (float)0);
-			UnityEngine.GUI.Label(new UnityEngine.Rect((float)535, (float)220, (float)800, (float)400), "Congratulations!\nYou just unlocked a new track!");
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)860, (float)600, (float)200, (float)100), "OK"))
+			UnityEngine.GUI.Box(new UnityEngine.Rect(0, 0, 1920, 1080), string.Empty);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(515, 280, 820, 420), this.chalkBoard, UnityEngine.ScaleMode.StretchToFill, false, 0);
+			UnityEngine.GUI.Label(new UnityEngine.Rect(535, 220, 800, 400), "Congratulations!\nYou just unlocked a new track!");
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(860, 600, 200, 100), "OK"))
 			{
 				// runOnce stays true, so the popup cannot come back until the scene reloads.
 				this.trackUnlocked = false;
@@ -577,23 +577,23 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 			break;
 		}
 		case GameState.PauseMenu:
-			UnityEngine.GUI.Box(new UnityEngine.Rect((float)0, (float)0, (float)1920, (float)1080), string.Empty);
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)485, (float)215, (float)950, (float)650), this.chalkBoard, UnityEngine.ScaleMode.StretchToFill, false, (float)0);
+			UnityEngine.GUI.Box(new UnityEngine.Rect(0, 0, 1920, 1080), string.Empty);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(485, 215, 950, 650), this.chalkBoard, UnityEngine.ScaleMode.StretchToFill, false, 0);
 			this.menuSkin.font = this.chalkFontBig;
 			// Called on every GUI pass while paused, so the music stays paused. Resume calls Play,
 			// which continues from the paused position.
 			this.audio.Pause();
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)760, (float)450, (float)400, (float)200), "Options"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(760, 450, 400, 200), "Options"))
 			{
 				InGameUI.gameState = GameState.PauseOptionsMenu;
 				this.inGameUI.StartCoroutine_Auto(this.inGameUI.ChangeState());
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)760, (float)650, (float)400, (float)200), "Restart"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(760, 650, 400, 200), "Restart"))
 			{
 				this.UnpauseGame();
 				UnityEngine.Application.LoadLevel(0);
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)760, (float)250, (float)400, (float)200), "Resume"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(760, 250, 400, 200), "Resume"))
 			{
 				// The flag is set before the state change so that InGameUI can tell this Game
 				// transition comes from a pause.
@@ -605,29 +605,29 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 			}
 			break;
 		case GameState.PauseOptionsMenu:
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)0, (float)0, (float)1920, (float)1080), this.chalkBoard, UnityEngine.ScaleMode.StretchToFill, false, (float)0);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, 1920, 1080), this.chalkBoard, UnityEngine.ScaleMode.StretchToFill, false, 0);
 			UnityEngine.GUI.skin.button.alignment = UnityEngine.TextAnchor.MiddleLeft;
 			if (!this.muted)
 			{
 				// The checkbox images are only drawn. The invisible blankSkin buttons further
 				// down, laid over the same areas, take the taps.
-				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)1642, (float)505, (float)128, (float)128), this.checkBox, UnityEngine.ScaleMode.ScaleToFit, true, (float)0);
+				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(1642, 505, 128, 128), this.checkBox, UnityEngine.ScaleMode.ScaleToFit, true, 0);
 			}
 			else
 			{
-				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)1642, (float)505, (float)128, (float)128), this.checkBoxMarked, UnityEngine.ScaleMode.ScaleToFit, true, (float)0);
+				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(1642, 505, 128, 128), this.checkBoxMarked, UnityEngine.ScaleMode.ScaleToFit, true, 0);
 			}
 			if (InGameUI.controlStyle != ControlStyle.Tilt)
 			{
-				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)1642, (float)695, (float)128, (float)128), this.checkBox, UnityEngine.ScaleMode.ScaleToFit, true, (float)0);
-				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)1642, (float)870, (float)128, (float)128), this.checkBoxMarked, UnityEngine.ScaleMode.ScaleToFit, true, (float)0);
+				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(1642, 695, 128, 128), this.checkBox, UnityEngine.ScaleMode.ScaleToFit, true, 0);
+				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(1642, 870, 128, 128), this.checkBoxMarked, UnityEngine.ScaleMode.ScaleToFit, true, 0);
 			}
 			else
 			{
-				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)1642, (float)695, (float)128, (float)128), this.checkBoxMarked, UnityEngine.ScaleMode.ScaleToFit, true, (float)0);
-				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)1642, (float)870, (float)128, (float)128), this.checkBox, UnityEngine.ScaleMode.ScaleToFit, true, (float)0);
+				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(1642, 695, 128, 128), this.checkBoxMarked, UnityEngine.ScaleMode.ScaleToFit, true, 0);
+				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(1642, 870, 128, 128), this.checkBox, UnityEngine.ScaleMode.ScaleToFit, true, 0);
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)150, (float)340, (float)400, (float)200), "Quality"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(150, 340, 400, 200), "Quality"))
 			{
 				// Quality cycles Low → Medium → High → Low. Two decreases take it from High back
 				// to Low. This assumes the project has exactly three quality levels, with the
@@ -665,7 +665,7 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 			UnityEngine.GUI.skin.button.alignment = UnityEngine.TextAnchor.MiddleCenter;
 			// The button showing the current quality name cycles it the same way as the "Quality"
 			// label button.
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)1485, (float)340, (float)400, (float)200), this.qualityName))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(1485, 340, 400, 200), this.qualityName))
 			{
 				int currentQuality = this.quality;
 				if (currentQuality != 1)
@@ -698,30 +698,30 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 				}
 			}
 			UnityEngine.GUI.skin.button.alignment = UnityEngine.TextAnchor.MiddleLeft;
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)150, (float)680, (float)885, (float)200), "Tilt Controls"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(150, 680, 885, 200), "Tilt Controls"))
 			{
 				this.SetControlStyle(0);
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)150, (float)850, (float)885, (float)200), "Button Controls"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(150, 850, 885, 200), "Button Controls"))
 			{
 				this.SetControlStyle(1);
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)80, (float)50, (float)300, (float)200), "Back"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(80, 50, 300, 200), "Back"))
 			{
 				InGameUI.gameState = GameState.PauseMenu;
 				this.inGameUI.StartCoroutine_Auto(this.inGameUI.ChangeState());
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)150, (float)510, (float)300, (float)200), "Mute"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(150, 510, 300, 200), "Mute"))
 			{
 				if (!this.muted)
 				{
-					UnityEngine.AudioListener.volume = (float)((float)0);
+					UnityEngine.AudioListener.volume = 0;
 					this.muted = true;
 					UnityEngine.PlayerPrefs.SetInt("Mute", 1);
 				}
 				else
 				{
-					UnityEngine.AudioListener.volume = (float)((float)1);
+					UnityEngine.AudioListener.volume = 1;
 					this.muted = false;
 					UnityEngine.PlayerPrefs.SetInt("Mute", 0);
 				}
@@ -731,25 +731,25 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 			UnityEngine.GUI.skin = this.blankSkin;
 			// These rectangles are slightly larger than the 128 px checkbox images, which gives a
 			// bigger touch target.
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)1612, (float)680, (float)158, (float)168), string.Empty))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(1612, 680, 158, 168), string.Empty))
 			{
 				this.SetControlStyle(0);
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)1612, (float)860, (float)158, (float)168), string.Empty))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(1612, 860, 158, 168), string.Empty))
 			{
 				this.SetControlStyle(1);
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)1612, (float)495, (float)158, (float)158), string.Empty))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(1612, 495, 158, 158), string.Empty))
 			{
 				if (!this.muted)
 				{
-					UnityEngine.AudioListener.volume = (float)((float)0);
+					UnityEngine.AudioListener.volume = 0;
 					this.muted = true;
 					UnityEngine.PlayerPrefs.SetInt("Mute", 1);
 				}
 				else
 				{
-					UnityEngine.AudioListener.volume = (float)((float)1);
+					UnityEngine.AudioListener.volume = 1;
 					this.muted = false;
 					UnityEngine.PlayerPrefs.SetInt("Mute", 0);
 				}
@@ -759,12 +759,12 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 		case GameState.MusicPlayerMenu:
 			break;
 		case GameState.AboutDrameTixMenu:
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)0, (float)0, (float)1920, (float)1080), this.chalkBoard, UnityEngine.ScaleMode.StretchToFill, false, (float)0);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, 1920, 1080), this.chalkBoard, UnityEngine.ScaleMode.StretchToFill, false, 0);
 			this.menuSkin.font = this.chalkFontBig;
 			UnityEngine.GUI.skin.label.alignment = UnityEngine.TextAnchor.UpperCenter;
-			UnityEngine.GUI.Label(new UnityEngine.Rect((float)470, (float)250, (float)900, (float)850), "About DrameTix");
+			UnityEngine.GUI.Label(new UnityEngine.Rect(470, 250, 900, 850), "About DrameTix");
 			UnityEngine.GUI.skin.label.alignment = UnityEngine.TextAnchor.UpperLeft;
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)80, (float)20, (float)300, (float)200), "Back"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(80, 20, 300, 200), "Back"))
 			{
 				InGameUI.gameState = GameState.MainMenu;
 				this.inGameUI.StartCoroutine_Auto(this.inGameUI.ChangeState());
@@ -779,31 +779,31 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 				+ "MTV in New York to working in Hollywood, California, this Texas born "
 				+ "artist and entrepreneur is determined to make his dreams a reality and "
 				+ "Dream in 3D. And help others do the same.";
-			UnityEngine.GUI.Label(new UnityEngine.Rect((float)60, (float)440, (float)1830, (float)850), aboutText);
+			UnityEngine.GUI.Label(new UnityEngine.Rect(60, 440, 1830, 850), aboutText);
 			break;
 		case GameState.OptionsMenu:
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)0, (float)0, (float)1920, (float)1080), this.chalkBoard, UnityEngine.ScaleMode.StretchToFill, false, (float)0);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, 1920, 1080), this.chalkBoard, UnityEngine.ScaleMode.StretchToFill, false, 0);
 			this.menuSkin.font = this.chalkFontBig;
 			UnityEngine.GUI.skin.button.alignment = UnityEngine.TextAnchor.MiddleLeft;
 			if (!this.muted)
 			{
-				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)1642, (float)505, (float)128, (float)128), this.checkBox, UnityEngine.ScaleMode.ScaleToFit, true, (float)0);
+				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(1642, 505, 128, 128), this.checkBox, UnityEngine.ScaleMode.ScaleToFit, true, 0);
 			}
 			else
 			{
-				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)1642, (float)505, (float)128, (float)128), this.checkBoxMarked, UnityEngine.ScaleMode.ScaleToFit, true, (float)0);
+				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(1642, 505, 128, 128), this.checkBoxMarked, UnityEngine.ScaleMode.ScaleToFit, true, 0);
 			}
 			if (InGameUI.controlStyle != ControlStyle.Tilt)
 			{
-				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)1642, (float)695, (float)128, (float)128), this.checkBox, UnityEngine.ScaleMode.ScaleToFit, true, (float)0);
-				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)1642, (float)870, (float)128, (float)128), this.checkBoxMarked, UnityEngine.ScaleMode.ScaleToFit, true, (float)0);
+				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(1642, 695, 128, 128), this.checkBox, UnityEngine.ScaleMode.ScaleToFit, true, 0);
+				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(1642, 870, 128, 128), this.checkBoxMarked, UnityEngine.ScaleMode.ScaleToFit, true, 0);
 			}
 			else
 			{
-				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)1642, (float)695, (float)128, (float)128), this.checkBoxMarked, UnityEngine.ScaleMode.ScaleToFit, true, (float)0);
-				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)1642, (float)870, (float)128, (float)128), this.checkBox, UnityEngine.ScaleMode.ScaleToFit, true, (float)0);
+				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(1642, 695, 128, 128), this.checkBoxMarked, UnityEngine.ScaleMode.ScaleToFit, true, 0);
+				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(1642, 870, 128, 128), this.checkBox, UnityEngine.ScaleMode.ScaleToFit, true, 0);
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)150, (float)340, (float)400, (float)200), "Quality"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(150, 340, 400, 200), "Quality"))
 			{
 				int currentQuality = this.quality;
 				if (currentQuality != 1)
@@ -836,7 +836,7 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 				}
 			}
 			UnityEngine.GUI.skin.button.alignment = UnityEngine.TextAnchor.MiddleCenter;
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)1485, (float)340, (float)400, (float)200), this.qualityName))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(1485, 340, 400, 200), this.qualityName))
 			{
 				int currentQuality = this.quality;
 				if (currentQuality != 1)
@@ -869,54 +869,54 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 				}
 			}
 			UnityEngine.GUI.skin.button.alignment = UnityEngine.TextAnchor.MiddleLeft;
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)150, (float)680, (float)885, (float)200), "Tilt Controls"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(150, 680, 885, 200), "Tilt Controls"))
 			{
 				this.SetControlStyle(0);
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)150, (float)850, (float)885, (float)200), "Button Controls"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(150, 850, 885, 200), "Button Controls"))
 			{
 				this.SetControlStyle(1);
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)80, (float)20, (float)300, (float)200), "Back"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(80, 20, 300, 200), "Back"))
 			{
 				InGameUI.gameState = GameState.MainMenu;
 				this.inGameUI.StartCoroutine_Auto(this.inGameUI.ChangeState());
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)150, (float)510, (float)300, (float)200), "Mute"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(150, 510, 300, 200), "Mute"))
 			{
 				if (!this.muted)
 				{
-					UnityEngine.AudioListener.volume = (float)((float)0);
+					UnityEngine.AudioListener.volume = 0;
 					this.muted = true;
 					UnityEngine.PlayerPrefs.SetInt("Mute", 1);
 				}
 				else
 				{
-					UnityEngine.AudioListener.volume = (float)((float)1);
+					UnityEngine.AudioListener.volume = 1;
 					this.muted = false;
 					UnityEngine.PlayerPrefs.SetInt("Mute", 0);
 				}
 			}
 			UnityEngine.GUI.skin = this.blankSkin;
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)1612, (float)680, (float)158, (float)168), string.Empty))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(1612, 680, 158, 168), string.Empty))
 			{
 				this.SetControlStyle(0);
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)1612, (float)860, (float)158, (float)168), string.Empty))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(1612, 860, 158, 168), string.Empty))
 			{
 				this.SetControlStyle(1);
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)1612, (float)495, (float)158, (float)158), string.Empty))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(1612, 495, 158, 158), string.Empty))
 			{
 				if (!this.muted)
 				{
-					UnityEngine.AudioListener.volume = (float)((float)0);
+					UnityEngine.AudioListener.volume = 0;
 					this.muted = true;
 					UnityEngine.PlayerPrefs.SetInt("Mute", 1);
 				}
 				else
 				{
-					UnityEngine.AudioListener.volume = (float)((float)1);
+					UnityEngine.AudioListener.volume = 1;
 					this.muted = false;
 					UnityEngine.PlayerPrefs.SetInt("Mute", 0);
 				}
@@ -924,29 +924,29 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 			UnityEngine.GUI.skin.button.alignment = UnityEngine.TextAnchor.MiddleCenter;
 			break;
 		case GameState.CreditsMenu:
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)0, (float)0, (float)1920, (float)1080), this.chalkBoard, UnityEngine.ScaleMode.StretchToFill, false, (float)0);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, 1920, 1080), this.chalkBoard, UnityEngine.ScaleMode.StretchToFill, false, 0);
 			UnityEngine.GUI.skin.button.alignment = UnityEngine.TextAnchor.MiddleLeft;
 			this.menuSkin.font = this.chalkFontBig;
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)80, (float)20, (float)300, (float)200), "Back"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(80, 20, 300, 200), "Back"))
 			{
 				InGameUI.gameState = GameState.MainMenu;
 				this.inGameUI.StartCoroutine_Auto(this.inGameUI.ChangeState());
 			}
 			this.menuSkin.font = this.chalkFontMediumSmall;
 			UnityEngine.GUI.skin.label.alignment = UnityEngine.TextAnchor.MiddleCenter;
-			UnityEngine.GUI.Label(new UnityEngine.Rect((float)60, (float)150, (float)1830, (float)900), "  \nDana Whitfield\n\n" + "  \nMorgan Ellery\n\n" + "  \nDrameTix, www.artist-site.example\n\n" + "  \nwww.freesfx.co.uk\n\n" + "  \nMorgan Ellery\nDrameTix\n\n" + "  \nCasey Holloway\nJordan Pike");
+			UnityEngine.GUI.Label(new UnityEngine.Rect(60, 150, 1830, 900), "  \nDana Whitfield\n\n" + "  \nMorgan Ellery\n\n" + "  \nDrameTix, www.artist-site.example\n\n" + "  \nwww.freesfx.co.uk\n\n" + "  \nMorgan Ellery\nDrameTix\n\n" + "  \nCasey Holloway\nJordan Pike");
 			UnityEngine.GUI.color = this.titleColor;
-			UnityEngine.GUI.Label(new UnityEngine.Rect((float)60, (float)150, (float)1830, (float)900), "Project Director\n  \n\n" + "Lead Designer\n  \n\n" + "Music\n  \n\n" + "Sound Effects\n  \n\n" + "3D Models + Textures\n  \n  \n\n" + "Additional Support\n  \n  ");
+			UnityEngine.GUI.Label(new UnityEngine.Rect(60, 150, 1830, 900), "Project Director\n  \n\n" + "Lead Designer\n  \n\n" + "Music\n  \n\n" + "Sound Effects\n  \n\n" + "3D Models + Textures\n  \n  \n\n" + "Additional Support\n  \n  ");
 			UnityEngine.GUI.skin.label.alignment = UnityEngine.TextAnchor.LowerLeft;
-			UnityEngine.GUI.Label(new UnityEngine.Rect((float)40, (float)950, (float)800, (float)100), "(c) 2013 Bluefield Productions");
-			UnityEngine.GUI.Label(new UnityEngine.Rect((float)1380, (float)950, (float)800, (float)100), "www.studio-site.example");
+			UnityEngine.GUI.Label(new UnityEngine.Rect(40, 950, 800, 100), "(c) 2013 Bluefield Productions");
+			UnityEngine.GUI.Label(new UnityEngine.Rect(1380, 950, 800, 100), "www.studio-site.example");
 			break;
 		case GameState.MusicSelectionMenu:
 			UnityEngine.GUI.skin.button.alignment = UnityEngine.TextAnchor.MiddleLeft;
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)0, (float)0, (float)1920, (float)1080), this.chalkBoard, UnityEngine.ScaleMode.StretchToFill, false, (float)0);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, 1920, 1080), this.chalkBoard, UnityEngine.ScaleMode.StretchToFill, false, 0);
 			this.menuSkin.font = this.chalkFontBig;
 			UnityEngine.GUI.skin.button.alignment = UnityEngine.TextAnchor.MiddleLeft;
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)80, (float)20, (float)300, (float)200), "Back"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(80, 20, 300, 200), "Back"))
 			{
 				InGameUI.gameState = GameState.MainMenu;
 				this.inGameUI.StartCoroutine_Auto(this.inGameUI.ChangeState());
@@ -954,27 +954,27 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 			this.menuSkin.font = this.chalkFontMediumBig;
 			// The content is 1550 tall and the view is 750, so the lower tracks need scrolling.
 			// Update also moves scrollViewVector for touch dragging and inertia.
-			this.scrollViewVector = UnityEngine.GUI.BeginScrollView(new UnityEngine.Rect((float)100, (float)250, (float)1780, (float)750), this.scrollViewVector, new UnityEngine.Rect((float)0, (float)0, (float)1550, (float)1550));
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)50, (float)0, (float)1050, (float)100), "Beat the Beat Up Instrumental"))
+			this.scrollViewVector = UnityEngine.GUI.BeginScrollView(new UnityEngine.Rect(100, 250, 1780, 750), this.scrollViewVector, new UnityEngine.Rect(0, 0, 1550, 1550));
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(50, 0, 1050, 100), "Beat the Beat Up Instrumental"))
 			{
 				// The fade to the chosen clip runs as a coroutine alongside the switch into Game.
 				this.StartCoroutine_Auto(this.ChangeTrack(1));
 				InGameUI.gameState = GameState.Game;
 				this.inGameUI.StartCoroutine_Auto(this.inGameUI.ChangeState());
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)50, (float)130, (float)1000, (float)100), "#ShineRightNow Instrumental"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(50, 130, 1000, 100), "#ShineRightNow Instrumental"))
 			{
 				this.StartCoroutine_Auto(this.ChangeTrack(2));
 				InGameUI.gameState = GameState.Game;
 				this.inGameUI.StartCoroutine_Auto(this.inGameUI.ChangeState());
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)50, (float)260, (float)1100, (float)100), "Do That Hula Hoop Instrumental"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(50, 260, 1100, 100), "Do That Hula Hoop Instrumental"))
 			{
 				this.StartCoroutine_Auto(this.ChangeTrack(3));
 				InGameUI.gameState = GameState.Game;
 				this.inGameUI.StartCoroutine_Auto(this.inGameUI.ChangeState());
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)50, (float)390, (float)1600, (float)100), this.wassupText))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(50, 390, 1600, 100), this.wassupText))
 			{
 				// A track counts as locked only while its label exactly equals the default locked
 				// text written in Start. Any edit to one string must be mirrored in the other.
@@ -989,7 +989,7 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 					this.inGameUI.StartCoroutine_Auto(this.inGameUI.ChangeState());
 				}
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)50, (float)520, (float)1600, (float)100), this.lazarusText))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(50, 520, 1600, 100), this.lazarusText))
 			{
 				if (this.lazarusText == "Locked Track------------------3000 Points Needed")
 				{
@@ -1002,7 +1002,7 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 					this.inGameUI.StartCoroutine_Auto(this.inGameUI.ChangeState());
 				}
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)50, (float)650, (float)1600, (float)100), this.getLikeMeText))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(50, 650, 1600, 100), this.getLikeMeText))
 			{
 				if (this.getLikeMeText == "Locked Track------------------4000 Points Needed")
 				{
@@ -1015,7 +1015,7 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 					this.inGameUI.StartCoroutine_Auto(this.inGameUI.ChangeState());
 				}
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)50, (float)780, (float)1600, (float)100), this.rememberText))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(50, 780, 1600, 100), this.rememberText))
 			{
 				if (this.rememberText == "Locked Track------------------5000 Points Needed")
 				{
@@ -1028,7 +1028,7 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 					this.inGameUI.StartCoroutine_Auto(this.inGameUI.ChangeState());
 				}
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)50, (float)910, (float)1600, (float)100), this.anthemText))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(50, 910, 1600, 100), this.anthemText))
 			{
 				if (this.anthemText == "Locked Track------------------6500 Points Needed")
 				{
@@ -1041,7 +1041,7 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 					this.inGameUI.StartCoroutine_Auto(this.inGameUI.ChangeState());
 				}
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)50, (float)1040, (float)1600, (float)100), this.shineText))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(50, 1040, 1600, 100), this.shineText))
 			{
 				if (this.shineText == "Locked Track------------------8000 Points Needed")
 				{
@@ -1054,7 +1054,7 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 					this.inGameUI.StartCoroutine_Auto(this.inGameUI.ChangeState());
 				}
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)50, (float)1170, (float)1600, (float)100), this.hulaText))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(50, 1170, 1600, 100), this.hulaText))
 			{
 				if (this.hulaText == "Locked Track-----------------12000 Points Needed")
 				{
@@ -1067,7 +1067,7 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 					this.inGameUI.StartCoroutine_Auto(this.inGameUI.ChangeState());
 				}
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)50, (float)1300, (float)1600, (float)100), this.onlyText))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(50, 1300, 1600, 100), this.onlyText))
 			{
 				if (this.onlyText == "Locked Track-----------------15000 Points Needed")
 				{
@@ -1080,7 +1080,7 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 					this.inGameUI.StartCoroutine_Auto(this.inGameUI.ChangeState());
 				}
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)50, (float)1430, (float)1600, (float)100), this.towerText))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(50, 1430, 1600, 100), this.towerText))
 			{
 				if (this.towerText == "Locked Track-----------------25000 Points Needed")
 				{
@@ -1105,12 +1105,12 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 		// timeScale is set near zero rather than to exactly 0, so time-scaled coroutines still
 		// advance very slowly. A fixedDeltaTime of 0 is paired with it.
 		UnityEngine.Time.timeScale = 0.0001f;
-		UnityEngine.Time.fixedDeltaTime = (float)((float)0);
+		UnityEngine.Time.fixedDeltaTime = 0;
 	}
 	public virtual void UnpauseGame()
 	{
 		MenuGUI.paused = false;
-		UnityEngine.Time.timeScale = (float)((float)1);
+		UnityEngine.Time.timeScale = 1;
 		UnityEngine.Time.fixedDeltaTime = (float)MenuGUI.oldFixedDeltaTime;
 	}
 	public virtual System.Collections.IEnumerator ChangeTrack(int track)
@@ -1118,25 +1118,25 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 		// Each frame the volume moves a fraction deltaTime*2 of the way to 0, an exponential fade.
 		// Below 0.1 it snaps to 0 so the loop cannot hang near the asymptote. When timeScale is
 		// near zero, deltaTime is tiny and the fade barely progresses.
-		while ((double)this.audio.volume > 0.10000000149011612)
+		while (this.audio.volume > 0.1f)
 		{
-			this.audio.volume = UnityEngine.Mathf.Lerp(this.audio.volume, (float)0, UnityEngine.Time.deltaTime * 2f);
+			this.audio.volume = UnityEngine.Mathf.Lerp(this.audio.volume, 0, UnityEngine.Time.deltaTime * 2f);
 			yield return null;
 		}
-		this.audio.volume = (float)((float)0);
+		this.audio.volume = 0;
 		// A null slot in musicArray keeps the current clip and restarts it.
-		if (this.musicArray[track] != (UnityEngine.Object)null)
+		if (this.musicArray[track] != null)
 		{
 			this.audio.clip = this.musicArray[track];
 		}
 		this.audio.Play();
 		// The fade-in is the mirror image: it snaps to full volume once the volume passes 0.95.
-		while ((double)this.audio.volume < 0.949999988079071)
+		while (this.audio.volume < 0.95f)
 		{
-			this.audio.volume = UnityEngine.Mathf.Lerp(this.audio.volume, (float)1, UnityEngine.Time.deltaTime * 2f);
+			this.audio.volume = UnityEngine.Mathf.Lerp(this.audio.volume, 1, UnityEngine.Time.deltaTime * 2f);
 			yield return null;
 		}
-		this.audio.volume = (float)((float)1);
+		this.audio.volume = 1;
 	}
 	public virtual System.Collections.IEnumerator RandomizeTrack()
 	{
@@ -1148,29 +1148,29 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 		int rand = UnityEngine.Random.Range(1, 13);
 		if (this.trackList[rand] == playable)
 		{
-			while ((double)this.audio.volume > 0.10000000149011612)
+			while (this.audio.volume > 0.1f)
 			{
 				// The Lerp factor is the real time elapsed since the start of the fade, so the
 				// volume reaches 0 within about 1 s even while paused. It uses real time because
 				// timeScale may be near zero.
-				this.audio.volume = UnityEngine.Mathf.Lerp(this.audio.volume, (float)0, UnityEngine.Time.realtimeSinceStartup - currentTime);
+				this.audio.volume = UnityEngine.Mathf.Lerp(this.audio.volume, 0, UnityEngine.Time.realtimeSinceStartup - currentTime);
 				yield return null;
 			}
-			this.audio.volume = (float)((float)0);
+			this.audio.volume = 0;
 			this.audio.Stop();
-			if (this.musicArray[rand] != (UnityEngine.Object)null)
+			if (this.musicArray[rand] != null)
 			{
 				this.audio.clip = this.musicArray[rand];
 			}
 			this.audio.Play();
 			// The timer is reset so the fade-in gets its own roughly 1 s ramp.
 			currentTime = UnityEngine.Time.realtimeSinceStartup;
-			while ((double)this.audio.volume < 0.949999988079071)
+			while (this.audio.volume < 0.95f)
 			{
-				this.audio.volume = UnityEngine.Mathf.Lerp(this.audio.volume, (float)1, UnityEngine.Time.realtimeSinceStartup - currentTime);
+				this.audio.volume = UnityEngine.Mathf.Lerp(this.audio.volume, 1, UnityEngine.Time.realtimeSinceStartup - currentTime);
 				yield return null;
 			}
-			this.audio.volume = (float)((float)1);
+			this.audio.volume = 1;
 			// randomizing stays true for the whole fade, which stops the Start loop from starting
 			// a second shuffle at the same time.
 			MenuGUI.randomizing = false;
@@ -1219,7 +1219,7 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 		{
 			this.checkIn = true;
 			float currentTime = UnityEngine.Time.realtimeSinceStartup;
-			while ((double)(UnityEngine.Time.realtimeSinceStartup - currentTime) < delay)
+			while (UnityEngine.Time.realtimeSinceStartup - currentTime < delay)
 			{
 				yield return null;
 			}
