@@ -73,22 +73,18 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 		this.scrollViewVector = UnityEngine.Vector2.zero;
 		this.inertiaDuration = 0.5f;
 	}
-	static MenuGUI()
-	{
-	}
 	public virtual void Awake()
 	{
 		HeyzapLib.load("YOUR_HEYZAP_APP_ID");
 	}
 	public virtual void Start()
 	{
-		int initialScore = 0;
 		this.quality = 2;
 		this.checkIn = false;
 		this.scoreUploaded = false;
 		// The high score is zeroed first and later overwritten from PlayerPrefs. The stored
 		// default is 500 on first run.
-		MenuGUI.highScore = initialScore;
+		MenuGUI.highScore = 0;
 		this.runOnce = false;
 		this.trackUnlocked = false;
 		// This is the physical screen width in inches. Between 6 and 12 inches, the two on-screen
@@ -103,13 +99,11 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 			// index 1 at the left.
 			while (i < 2)
 			{
-				float scaledX = this.controlArray[i].transform.localScale.x / 1.5f;
 				UnityEngine.Vector3 localScale = this.controlArray[i].transform.localScale;
-				localScale.x = scaledX;
+				localScale.x /= 1.5f;
 				this.controlArray[i].transform.localScale = localScale;
-				float scaledY = this.controlArray[i].transform.localScale.y / 1.5f;
 				UnityEngine.Vector3 localScale2 = this.controlArray[i].transform.localScale;
-				localScale2.y = scaledY;
+				localScale2.y /= 1.5f;
 				this.controlArray[i].transform.localScale = localScale2;
 				i++;
 			}
@@ -124,7 +118,6 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 		// be read back from Time at that point.
 		MenuGUI.oldFixedDeltaTime = 0.02f;
 		this.displayBlurb = "It's not over unless you quit. Keep On Movin' and try again.";
-		this.trackList = new bool[13];
 		this.trackList = new bool[]
 		{
 			false,
@@ -302,7 +295,6 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 		{
 			this.StartCoroutine_Auto(this.RandomizeTrack());
 		}
-		this.gameOverBlurb = new string[12];
 		this.gameOverBlurb = new string[]
 		{
 			"Get Ya Mind Right and you can #ShineRightNow!",
