@@ -251,7 +251,7 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 		MenuGUI.tutorial = 1;
 		// Index 0 is never read, because the loop starts at 1. Each label's index here is its slot
 		// in trackList and musicArray for the shuffle.
-		string[] array = new string[]
+		string[] trackLabels = new string[]
 		{
 			null,
 			null,
@@ -271,13 +271,13 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 		{
 			// Slots 1 to 3 are null in the array, so they keep their initial true values and are
 			// always eligible for the shuffle.
-			if (array[i] != null)
+			if (trackLabels[i] != null)
 			{
 				// A stored track label of 25 characters or more is still a "Locked Track ...
 				// Points Needed" text, so that slot stays out of the shuffle. Every locked text is
 				// well over 25 characters and every unlocked name is under it. For example,
 				// "Lazarus" has 7 characters and counts as playable.
-				if (array[i].Length >= 25)
+				if (trackLabels[i].Length >= 25)
 				{
 					this.trackList[i] = false;
 				}

@@ -25,12 +25,12 @@ public class ObliqueNear : MonoBehaviour
       // Start from the camera's own perspective, not last frame's clipped one.
       camera.ResetProjectionMatrix();
       Matrix4x4 projection = camera.projectionMatrix;
-      Matrix4x4 frustum = camera.worldToCameraMatrix;
-      Vector3 position_ = frustum.MultiplyPoint(plane.position);
-      Vector3 normal = frustum.MultiplyVector(-Vector3.up);
+      Matrix4x4 worldToCamera = camera.worldToCameraMatrix;
+      Vector3 position = worldToCamera.MultiplyPoint(plane.position);
+      Vector3 normal = worldToCamera.MultiplyVector(-Vector3.up);
       normal.Normalize();
       Vector4 clipPlane = normal;
-      clipPlane.w = -Vector3.Dot(normal, position_);
+      clipPlane.w = -Vector3.Dot(normal, position);
       camera.projectionMatrix = CalculateObliqueMatrix(projection, clipPlane);
    }
 }

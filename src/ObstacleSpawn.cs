@@ -562,10 +562,10 @@ public class ObstacleSpawn : MonoBehaviour{
 			if(protectionArray[i].gameObject.active == false){
 				// Uses spawnPos from whatever spawner last ran this tick, so the power-up lands
 				// near that pattern.
-				Vector3 YVect = spawnPos;
-				YVect.x = Random.Range(-8.5f,8.5f);
-				YVect.z += Random.Range(-20,20);
-				protectionArray[i].transform.position = YVect;
+				Vector3 powerupPos = spawnPos;
+				powerupPos.x = Random.Range(-8.5f,8.5f);
+				powerupPos.z += Random.Range(-20,20);
+				protectionArray[i].transform.position = powerupPos;
 				protectionArray[i].gameObject.active = true;
 				break;
 			}	
@@ -574,10 +574,10 @@ public class ObstacleSpawn : MonoBehaviour{
 	public virtual void SpawnBlast(){
 		for(int i = 0; i < 5; i++){
 			if(blastArray[i].gameObject.active == false){
-				Vector3 YVect = spawnPos;
-				YVect.x = Random.Range(-8.5f,8.5f);
-				YVect.z -= Random.Range(3,8);
-				blastArray[i].transform.position = YVect;
+				Vector3 powerupPos = spawnPos;
+				powerupPos.x = Random.Range(-8.5f,8.5f);
+				powerupPos.z -= Random.Range(3,8);
+				blastArray[i].transform.position = powerupPos;
 				blastArray[i].gameObject.active = true;
 				break;
 			}	
@@ -586,10 +586,10 @@ public class ObstacleSpawn : MonoBehaviour{
 	public virtual void SpawnGhost(){
 		for(int i = 0; i < 5; i++){
 			if(ghostArray[i].gameObject.active == false){
-				Vector3 YVect = spawnPos;
-				YVect.x = Random.Range(-8.5f,8.5f);
-				YVect.z += Random.Range(-5,5);
-				ghostArray[i].transform.position = YVect;
+				Vector3 powerupPos = spawnPos;
+				powerupPos.x = Random.Range(-8.5f,8.5f);
+				powerupPos.z += Random.Range(-5,5);
+				ghostArray[i].transform.position = powerupPos;
 				ghostArray[i].gameObject.active = true;
 				break;
 			}	
