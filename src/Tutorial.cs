@@ -22,7 +22,7 @@ public class Tutorial : MonoBehaviour
    public void Start()
    {
       // Find returns null when no object is named Player, and this line then throws.
-      moveScript = ((Move)GameObject.Find("Player").GetComponent(typeof(Move)));
+      moveScript = GameObject.Find("Player").GetComponent<Move>();
       // The buttons are hidden only when all four are assigned. The check below still hides the
       // pause button when some of the others are missing.
       if(jumpButton != null && leftButton != null && rightButton != null && pauseButton != null)

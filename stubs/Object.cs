@@ -176,7 +176,7 @@ namespace UnityEngine
 			return null;
 		}
 
-		public Component GetComponent(Type type)
+		internal Component GetComponent(Type type)
 		{
 			return components.Find(c => type.IsInstanceOfType(c));
 		}
