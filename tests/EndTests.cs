@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Pause, game over, the unlocks it brings, and the engine-facing jobs of a run.</summary>
+/// <summary>Pause, game over, the unlocks it brings, and the engine-facing parts of a run.</summary>
 public class EndTests : Play
 {
 	[Fact]
