@@ -101,10 +101,8 @@ public class MenuGUI : UnityEngine.MonoBehaviour
 			{
 				UnityEngine.Vector3 localScale = this.controlArray[i].transform.localScale;
 				localScale.x /= 1.5f;
+				localScale.y /= 1.5f;
 				this.controlArray[i].transform.localScale = localScale;
-				UnityEngine.Vector3 localScale2 = this.controlArray[i].transform.localScale;
-				localScale2.y /= 1.5f;
-				this.controlArray[i].transform.localScale = localScale2;
 				i++;
 			}
 			UnityEngine.Vector3 position = this.controlArray[0].transform.position;
